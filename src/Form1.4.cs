@@ -25,7 +25,7 @@ namespace urlblocker
             try
             {
                 // && binds tighter than ||, so each setting applies only to its own caller mode.
-                if (ignoreEnum == IgnoreEnum.HostsFile && savedSettings.ignoreHostsFile || ignoreEnum == IgnoreEnum.DnsInfoMenu && savedSettings.ignoreHostsFileInfoDnsMenu)
+                if (ignoreEnum == IgnoreEnum.DnsMenu && savedSettings.ignoreHostsFile || ignoreEnum == IgnoreEnum.DnsInfoMenu && savedSettings.ignoreHostsFileInfoDnsMenu)
                 {
                     if (File.Exists(hostsFilePath))
                     {
@@ -47,7 +47,7 @@ namespace urlblocker
             catch { }
             try
             {
-                if (ignoreEnum == IgnoreEnum.HostsFile && savedSettings.ignoreSaved || ignoreEnum == IgnoreEnum.DataMenu && savedSettings.ignoreSavedData)
+                if (ignoreEnum == IgnoreEnum.DnsMenu && savedSettings.ignoreSaved || ignoreEnum == IgnoreEnum.DataMenu && savedSettings.ignoreSavedData)
                 {
                     foreach (string item in savedSettings.Items)
                     {
@@ -72,7 +72,7 @@ namespace urlblocker
             catch { }
             try
             {
-                if (ignoreEnum == IgnoreEnum.HostsFile && savedSettings.ignoreUnsaved || ignoreEnum == IgnoreEnum.DataMenu && savedSettings.ignoreUnsavedData)
+                if (ignoreEnum == IgnoreEnum.DnsMenu && savedSettings.ignoreUnsaved || ignoreEnum == IgnoreEnum.DataMenu && savedSettings.ignoreUnsavedData)
                 {
                     // Column 3 holds the URL in the grid.
                     int urlColumnIndex = 3;
@@ -99,7 +99,7 @@ namespace urlblocker
 
         private string convertDotLevel(string url, LevelEnum levelEnum)
         {
-            if (levelEnum == LevelEnum.Full)
+            if (levelEnum == LevelEnum.All)
                 return url;
 
             int levelNum = (int)levelEnum;
@@ -305,7 +305,7 @@ namespace urlblocker
                             break;
                         case SortEnum.Profiles:
                             sortStruct.sortText = "";
-                            List<bool> profileList = getAllProfiles(item);
+                            bool[] profileList = getAllProfiles(item);
                             foreach (var itemProfile in profileList)
                             {
                                 // The flags are inverted so rows that are in a profile ("0") sort

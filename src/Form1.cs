@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using Microsoft.Win32.TaskScheduler;
 using static urlblocker.Properties.Settings;
-using static Get_Native_OSVersion.GetNativeOSVersion;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Media;
@@ -319,6 +318,12 @@ namespace urlblocker
 
         private void Form1_Load(object sender, EventArgs e)
         {
+            // Mono raises Load again when Shown recreates the handle (ShowInTaskbar), and the form
+            // is built only once.
+            if (initOk)
+            {
+                return;
+            }
             generalInit();
             fontSettings();
 
@@ -331,10 +336,10 @@ namespace urlblocker
             // only the tray icon shows. Setting Visible in Shown rather than Load lets the form
             // finish creating its handle first.
             Visible = !checkAutostart(); // show form or not in autostart
+            initOk = true;
             ShowInTaskbar = true;
             Opacity = 1;
             MaximizeBox = false;
-            initOk = true;
         }
 
         private bool checkAutostart()
