@@ -723,6 +723,8 @@ namespace urlblocker
 			deletedRow = false;
 			importedApproved = false;
 			insertedRow = false;
+			// Mono does not repaint a cell when only its Style changes, so the cleared marks are redrawn here.
+			dataGridView1.Invalidate();
 			
 			savedSettings.Save();
 		}
