@@ -42,7 +42,13 @@ namespace urlblocker {
             nudHour.Maximum = 23;
             nudMin.Maximum = 59;
             nudSec.Maximum = 59;
-            enableDisableMenus();
+            // Without a Task Scheduler (not Windows) the service can't start: the dialog still
+            // opens and tells why.
+            try {
+                enableDisableMenus();
+            } catch (Exception ex) {
+                FormMessage.ExceptionTextOut(ex);
+            }
         }
 
         private void BtnCancel_Click(object sender, EventArgs e) {
