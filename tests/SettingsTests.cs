@@ -23,30 +23,6 @@ namespace urlblocker.Tests
             }
         }
 
-        /// <summary>
-        /// As TestUtil.AnswerFile, which throws here: it takes the first visible form (Form1, whose
-        /// type has no "owner" field), and looks for FileDialog's private fields on OpenFileDialog.
-        /// </summary>
-        static IDisposable AnswerFile(string path)
-        {
-            const BindingFlags all = BindingFlags.NonPublic | BindingFlags.Instance;
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                FileDialog dialog = Application.OpenForms.OfType<Form>().Where(f => f.Visible)
-                    .Select(f => f.GetType().GetField("owner", all)?.GetValue(f))
-                    .OfType<FileDialog>().FirstOrDefault();
-                if (dialog != null)
-                {
-                    timer.Stop();
-                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", all).GetValue(dialog)).Text = path;
-                    ((Button)typeof(FileDialog).GetField("openSaveButton", all).GetValue(dialog)).PerformClick();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
         [Fact]
         public void OkSavesWhatApplyImportAndMenusUse()
         {
@@ -92,7 +68,7 @@ namespace urlblocker.Tests
                 Assert.Equal("Profile 1 [Work]", Get<ToolStripItem>(form, "profile1ApplyMenu").Text);
 
                 // Imported rows come in enabled and approved, so Save keeps them enabled.
-                using (AnswerFile(import))
+                using (TestUtil.AnswerFile(import))
                 {
                     TestUtil.Click(form, "importHostsDataMenu");
                 }

@@ -79,14 +79,26 @@ namespace urlblocker.Tests
 
         public static T Get<T>(object target, string field)
         {
-            Type type = target as Type ?? target.GetType();
-            return (T)type.GetField(field, all).GetValue(target is Type ? null : target);
+            return (T)Field(target, field).GetValue(target is Type ? null : target);
         }
 
         public static void Set(object target, string field, object value)
         {
-            Type type = target as Type ?? target.GetType();
-            type.GetField(field, all).SetValue(target is Type ? null : target, value);
+            Field(target, field).SetValue(target is Type ? null : target, value);
+        }
+
+        /// <summary>The field, private ones of base classes included.</summary>
+        static FieldInfo Field(object target, string field)
+        {
+            for (Type type = target as Type ?? target.GetType(); type != null; type = type.BaseType)
+            {
+                FieldInfo info = type.GetField(field, all);
+                if (info != null)
+                {
+                    return info;
+                }
+            }
+            throw new MissingFieldException(field);
         }
 
         public static DataGridView Grid(Form1 form) => Get<DataGridView>(form, "dataGridView1");
@@ -119,12 +131,12 @@ namespace urlblocker.Tests
         /// Runs answer on the first form of type T that opens (a modal dialog) while the returned
         /// object is not disposed.
         /// </summary>
-        public static IDisposable Answer<T>(Action<T> answer) where T : Form
+        public static IDisposable Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
                 if (form != null)
                 {
                     timer.Stop();
@@ -140,13 +152,10 @@ namespace urlblocker.Tests
         {
             return Answer<Form>(form =>
             {
-                if (!(Get<object>(form, "owner") is FileDialog dialog))
-                {
-                    return;
-                }
+                FileDialog dialog = Get<FileDialog>(form, "owner");
                 Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
                 Get<Button>(dialog, "openSaveButton").PerformClick();
-            });
+            }, form => form.GetType().Name == "DialogForm");
         }
     }
 }
