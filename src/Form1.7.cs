@@ -269,26 +269,32 @@ namespace urlblocker
             catch { }
         }
 
+        /// <summary>
+        /// Fills a Group submenu (here and in View) with the distinct remarks of the grid, each in
+        /// its Tag. The drop-down never opens empty; the placeholder has no Tag.
+        /// </summary>
+        private void fillRemarkGroups(ToolStripMenuItem menu)
+        {
+            menu.DropDownItems.Clear();
+            IEnumerable<string> remarks = dataGridView1.Rows.Cast<DataGridViewRow>()
+                .Select(row => row.Cells[9].Value as string)
+                .Where(remark => !string.IsNullOrWhiteSpace(remark))
+                .Distinct().OrderBy(remark => remark);
+            foreach (string remark in remarks)
+            {
+                menu.DropDownItems.Add(remark).Tag = remark;
+            }
+            if (menu.DropDownItems.Count == 0)
+            {
+                menu.DropDownItems.Add(LangClass.getTextFromDict("Empty"));
+            }
+        }
+
         private void groupRemarkCtxMenu_DropDownOpening(object sender, EventArgs e)
         {
             try
             {
-                groupRemarkCtxMenu.DropDownItems.Clear();
-                IEnumerable<string> remarks = dataGridView1.Rows.Cast<DataGridViewRow>()
-                    .Select(row => row.Cells[9].Value as string)
-                    .Where(remark => !string.IsNullOrWhiteSpace(remark))
-                    .Distinct().OrderBy(remark => remark);
-                foreach (string remark in remarks)
-                {
-                    ToolStripMenuItem item = new ToolStripMenuItem(remark);
-                    item.Tag = remark;
-                    groupRemarkCtxMenu.DropDownItems.Add(item);
-                }
-                // The drop-down never opens empty; the placeholder has no Tag.
-                if (groupRemarkCtxMenu.DropDownItems.Count == 0)
-                {
-                    groupRemarkCtxMenu.DropDownItems.Add(LangClass.getTextFromDict("Empty"));
-                }
+                fillRemarkGroups(groupRemarkCtxMenu);
             }
             catch { }
         }

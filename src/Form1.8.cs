@@ -293,21 +293,7 @@ namespace urlblocker
         {
             try
             {
-                int idxRemark = 9;
-                groupShowMenu.DropDownItems.Clear();
-                IEnumerable<string> remarks = dataGridView1.Rows.Cast<DataGridViewRow>()
-                    .Select(row => (row.Cells[idxRemark].Value ?? "").ToString())
-                    .Where(remark => !string.IsNullOrWhiteSpace(remark))
-                    .Distinct().OrderBy(remark => remark);
-                foreach (string remark in remarks)
-                {
-                    groupShowMenu.DropDownItems.Add(remark).Tag = remark;
-                }
-                // The placeholder has no Tag, so the click handler ignores it.
-                if (groupShowMenu.DropDownItems.Count == 0)
-                {
-                    groupShowMenu.DropDownItems.Add(LangClass.getTextFromDict("Empty"));
-                }
+                fillRemarkGroups(groupShowMenu);
             }
             catch { }
         }

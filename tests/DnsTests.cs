@@ -48,7 +48,7 @@ namespace urlblocker.Tests
                 TestUtil.Click(form, "importLevel1DnsMenu");
 
                 DataGridView grid = TestUtil.Grid(form);
-                DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => r.Cells[3].Value != null).ToArray();
+                DataGridViewRow[] rows = grid.Rows.Cast<DataGridViewRow>().Where(r => !string.IsNullOrEmpty(r.Cells[3].Value as string)).ToArray();
                 Assert.Equal(new[] { "a.example", "b.example", "c.example" }, rows.Select(r => r.Cells[3].Value.ToString()));
                 Assert.All(rows, r => Assert.True((bool)TestUtil.Call(form, "getImportedCell", r.Cells[0])));
                 Assert.True(grid.Columns[0].Visible);

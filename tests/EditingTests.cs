@@ -203,7 +203,7 @@ namespace urlblocker.Tests
                     rowMenu.ShowDropDown();
                     rowMenu.DropDownItems[2].PerformClick();
                 }
-                Assert.Equal("OriginalValues averyveryverylon...", title);
+                Assert.Equal(LangClass.getTextFromDict("OriginalValues") + " averyveryverylon...", title);
                 Assert.Equal("work", grid.Rows[0].Cells[9].Value);
 
                 Type(grid, 0, 3, "b.com");

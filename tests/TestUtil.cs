@@ -128,18 +128,19 @@ namespace urlblocker.Tests
         }
 
         /// <summary>
-        /// Runs answer on the first form of type T that opens (a modal dialog) while the returned
+        /// Runs answer once on each form of type T that opens (a modal dialog) while the returned
         /// object is not disposed.
         /// </summary>
         public static IDisposable Answer<T>(Action<T> answer, Func<T, bool> which = null) where T : Form
         {
             Timer timer = new Timer { Interval = 50 };
+            var answered = new HashSet<T>();
             timer.Tick += (s, e) =>
             {
-                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && (which == null || which(f)));
+                T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible && !answered.Contains(f) && (which == null || which(f)));
                 if (form != null)
                 {
-                    timer.Stop();
+                    answered.Add(form);
                     answer(form);
                 }
             };
