@@ -40,7 +40,7 @@ namespace urlblocker
             {
                 control.BackColor = addGreyLevel(backColor, savedSettings.darkTheme ? 20 : 15);
             }
-            else if (control is ButtonBase)
+            else if (control is Button)
             {
                 control.BackColor = addGreyLevel(backColor, savedSettings.darkTheme ? 30 : -15);
             }
@@ -134,13 +134,13 @@ namespace urlblocker
 
         /// <summary>
         /// The form's font; the controls that have no font of their own take it from the form.
-        /// The form keeps its size, which a new font would otherwise scale (Form1's saved size).
+        /// The layout was scaled to the screen's font when the form was built, so a new font no
+        /// longer scales it (Form1's saved size, the dialogs' fixed layouts).
         /// </summary>
         public static void setFontSize(Form form)
         {
-            Size size = form.Size;
+            form.AutoScaleMode = AutoScaleMode.None;
             form.Font = getFont(form);
-            form.Size = size;
         }
 
         #endregion
