@@ -94,6 +94,10 @@ namespace urlblocker
                             this.WindowState = FormWindowState.Normal;
                     }
                     this.Close();
+                    // Mono: once the window was hidden and shown again, closing it no longer ends the
+                    // message loop.
+                    if (IsDisposed)
+                        Application.Exit();
                 }
             }
             catch (Exception ex)

@@ -335,11 +335,12 @@ namespace urlblocker
             // When the first command-line argument is "autostart", the window starts hidden and
             // only the tray icon shows. Setting Visible in Shown rather than Load lets the form
             // finish creating its handle first.
-            Visible = !checkAutostart(); // show form or not in autostart
             initOk = true;
             ShowInTaskbar = true;
             Opacity = 1;
             MaximizeBox = false;
+            // Last: under Mono, the lines above show a hidden window again.
+            Visible = !checkAutostart(); // show form or not in autostart
         }
 
         private bool checkAutostart()
