@@ -388,6 +388,8 @@ namespace urlblocker
             tbSearch.Margin = new Padding(5, 10, 0, 10);
             tbSearch.AutoSize = false;
             tbSearch.Width = 120;
+            // Mono gives an empty strip text box no width, which hides it.
+            tbSearchMain.TextBox.MinimumSize = new Size(100, 0);
 
             // saved settings
             try
