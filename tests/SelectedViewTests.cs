@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -29,29 +28,6 @@ namespace urlblocker.Tests
         static DataGridViewRow[] Rows(Form1 form) => TestUtil.Grid(form).Rows.Cast<DataGridViewRow>().ToArray();
 
         static string Shown(Form1 form) => string.Join(",", Rows(form).Where(r => r.Visible).Select(r => ((string)r.Cells[3].Value).Trim()));
-
-        /// <summary>
-        /// Answers Mono's open file dialog: TestUtil.AnswerFile stops at the main window (the first
-        /// visible form) and looks for FileDialog's private fields on OpenFileDialog.
-        /// </summary>
-        static IDisposable AnswerOpen(string path)
-        {
-            Timer timer = new Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                Form form = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.GetType().Name == "DialogForm");
-                if (form != null)
-                {
-                    timer.Stop();
-                    object dialog = TestUtil.Get<object>(form, "owner");
-                    Func<string, object> field = name => typeof(FileDialog).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
-                    ((ComboBox)field("fileNameComboBox")).Text = path;
-                    ((Button)field("openSaveButton")).PerformClick();
-                }
-            };
-            timer.Start();
-            return timer;
-        }
 
         [Fact]
         public void SelectedEntriesActOnCheckedVisibleRowsOnly() => Run(form =>
@@ -110,7 +86,7 @@ namespace urlblocker.Tests
             Assert.False(TestUtil.Get<ToolStripMenuItem>(form, "importedShowMenu").Enabled);
             string file = Path.Combine(TestUtil.NewFolder(), "hosts");
             File.WriteAllLines(file, new[] { "127.0.0.1 d.com", "127.0.0.1 a.com" });
-            using (AnswerOpen(file))
+            using (TestUtil.AnswerFile(file))
             {
                 TestUtil.Click(form, "importHostsDataMenu");
             }
