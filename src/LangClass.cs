@@ -159,6 +159,8 @@ namespace urlblocker
                 if (control is ToolStrip toolStrip)
                 {
                     itemsOut(toolStrip.Items);
+                    // Mono lays a strip out again only when told, so wider texts would overlap.
+                    toolStrip.PerformLayout();
                 }
                 controlsOut(control.Controls);
             }
