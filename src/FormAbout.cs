@@ -5,7 +5,6 @@ namespace urlblocker
 {
     public partial class FormAbout : Form
     {
-        private static Properties.Settings savedSettings = Properties.Settings.Default;
         private AboutEnum startMode;
 
         public FormAbout(AboutEnum startMode)

@@ -9,7 +9,6 @@ namespace urlblocker
     /// </summary>
     public partial class FormMessage : Form
     {
-        private static Properties.Settings savedSettings = Properties.Settings.Default;
         private bool yesNo;
         private Form owner;
 

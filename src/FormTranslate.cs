@@ -10,8 +10,6 @@ namespace urlblocker
     /// </summary>
     public partial class FormTranslate : Form
     {
-        private static Properties.Settings savedSettings = Properties.Settings.Default;
-
         public FormTranslate()
         {
             InitializeComponent();
