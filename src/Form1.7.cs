@@ -27,11 +27,10 @@ namespace urlblocker
                 // no host, no profiles, enabled
                 dataGridView1.Rows.Add(buildRow(null, "00000100", null));
             }
-            insertedRow = true;
             showItemNumbers();
 
+            // An empty row holds nothing to save until something is typed into it.
             dataGridView1.CurrentCell = dataGridView1.Rows[firstIndex].Cells[3];
-            dataGridView1.BeginEdit(true);
         }
 
         /// <summary>

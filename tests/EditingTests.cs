@@ -43,18 +43,28 @@ namespace urlblocker.Tests
         static bool Changed(Form1 form) => (bool)TestUtil.Call(form, "existChangedRow");
 
         [Fact]
-        public void NewRowIsReadyForTypingAndClosingAsksFirst()
+        public void NewRowCountsAsChangedOnlyOnceTypedInto()
         {
-            Form1 form = Start("a.com%00000100");
+            // The first row of a fresh start holds nothing to save: closing asks nothing.
+            Form1 form = Start();
+            bool asked = false;
+            using (TestUtil.Answer<FormMessage>(f => { asked = true; f.DialogResult = DialogResult.No; }))
+            {
+                form.Close();
+            }
+            Assert.True(!asked && form.IsDisposed);
+
+            form = Start("a.com%00000100");
             try
             {
                 DataGridView grid = TestUtil.Grid(form);
                 TestUtil.Click(form, "newRowMenu");
                 Assert.Equal(2, grid.RowCount);
                 Assert.Equal(new[] { 1, 3 }, new[] { grid.CurrentCell.RowIndex, grid.CurrentCell.ColumnIndex });
-                Assert.True(grid.IsCurrentCellInEditMode);
                 Assert.Equal("2 / 2 / 0", Counts(form));
+                Assert.False(Changed(form));
 
+                Type(grid, 1, 3, "b.com");
                 using (TestUtil.Answer<FormMessage>(f => f.DialogResult = DialogResult.No))
                 {
                     form.Close();
