@@ -314,16 +314,13 @@ namespace urlblocker
             // InitializeComponent runs only after both checks pass, so an exiting process never
             // builds the controls.
             InitializeComponent();
+            // Before any handle exists: changing it later recreates the handle, and under Mono the
+            // strip's search box then leaves a stale window behind.
+            ShowInTaskbar = true;
         }
 
         private void Form1_Load(object sender, EventArgs e)
         {
-            // Mono raises Load again when Shown recreates the handle (ShowInTaskbar), and the form
-            // is built only once.
-            if (initOk)
-            {
-                return;
-            }
             generalInit();
             fontSettings();
 
