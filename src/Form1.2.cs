@@ -233,7 +233,7 @@ namespace urlblocker
             stringBuilder.Append(Environment.NewLine);
             stringBuilder.Append(LangClass.getTextFromDict("Imported"));
             stringBuilder.Append(": ");
-            stringBuilder.Append((getImportedCell(row.Cells[0]) ? yesText : noText));
+            stringBuilder.Append((original.Imported ? yesText : noText));
 
             stringBuilder.Append(Environment.NewLine);
             stringBuilder.Append(Environment.NewLine);
@@ -480,7 +480,7 @@ namespace urlblocker
 
                     // The process is started on a separate thread so the UI thread does not wait
                     // for it to start.
-                    Thread t = new Thread(() => p.Start());
+                    Thread t = new Thread(() => { using (p) p.Start(); });
                     t.Start();
                 }
                 // paste special mode

@@ -1007,10 +1007,12 @@ namespace urlblocker
                     // "delete". The \??\ prefix is the NT object-manager form of the path that the
                     // boot-time processing expects.
                     RegistryKey key = createRegistryKey("SYSTEM\\CurrentControlSet\\Control\\Session Manager");
-                    // This overwrites any existing pending operations instead of appending to
-                    // them. createRegistryKey returns null on failure, so a missing HKLM write
+                    // The entry is appended, so pending operations of others (an installer's)
+                    // stay. createRegistryKey returns null on failure, so a missing HKLM write
                     // right surfaces as an exception in the outer catch.
-                    key.SetValue("PendingFileRenameOperations", new string[] { @"\??\" + hostsFilePath + '\0' }, RegistryValueKind.MultiString);
+                    string[] pending = key.GetValue("PendingFileRenameOperations") as string[] ?? new string[0];
+                    key.SetValue("PendingFileRenameOperations", pending.Concat(new string[] { @"\??\" + hostsFilePath + '\0' }).ToArray(), RegistryValueKind.MultiString);
+                    key.Close();
 
                     // Autostart mode is reset so the tool does not start at the next logon and
                     // write a new hosts file right after the boot-time delete.
@@ -1038,7 +1040,8 @@ namespace urlblocker
                 // On a 64-bit OS the 64-bit view is opened explicitly, so a 32-bit process does
                 // not land in the redirected WOW6432Node view for this key.
                 if (Environment.Is64BitOperatingSystem)
-                    key = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).CreateSubKey(registryPath);
+                    using (RegistryKey baseKey = RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64))
+                        key = baseKey.CreateSubKey(registryPath);
                 else
                     key = Registry.LocalMachine.CreateSubKey(registryPath);
             }
@@ -1067,6 +1070,7 @@ namespace urlblocker
                     // strips it again.
                     File.WriteAllLines(sfd.FileName, clone, new UTF8Encoding(true));
                 }
+                sfd.Dispose();
             }
             else
             {
@@ -1105,6 +1109,7 @@ namespace urlblocker
                     fm.ShowDialog(this);
                 }
             }
+            ofd.Dispose();
         }
 
         private bool checkSchedulerData(string[] schedulerData)

@@ -321,9 +321,10 @@ namespace urlblocker
                         continue;
                     // The separator goes only between hosts, so there is never a leading or
                     // trailing one. Example: "a.com,b.com".
+                    string host = row.Cells[hostIndex].Value.ToString();
                     if (text.Length > 0)
                         text.Append(separator);
-                    text.Append(row.Cells[hostIndex].Value.ToString());
+                    text.Append(host);
                 }
                 catch { }
             }

@@ -1,8 +1,10 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 using static urlblocker.Tests.TestUtil;
 
@@ -179,6 +181,38 @@ namespace urlblocker.Tests
                 Assert.Equal(last == day ? day : new string('6', 24), Saved.schedulerData[6]);
             }
         });
+
+        /// <summary>
+        /// Mono aborts at the Windows shutdown dialog that ends a force delete, so the click runs
+        /// in a runner of its own, and this one reads the registry entry that it leaves.
+        /// </summary>
+        [Fact]
+        public void ForceDeleteAppendsTheHostsFileToPendingOperations()
+        {
+            const string name = "PendingFileRenameOperations";
+            Func<RegistryKey> key = () => RegistryKey.OpenBaseKey(RegistryHive.LocalMachine, RegistryView.Registry64).CreateSubKey(@"SYSTEM\CurrentControlSet\Control\Session Manager");
+            if (Environment.GetEnvironmentVariable("FORCE_DELETE") != null)
+            {
+                using (Answer<FormMessage>(f => f.DialogResult = DialogResult.Yes))
+                {
+                    Run(form => Click(form, "forceDeleteMenu"));
+                }
+                return;
+            }
+            using (RegistryKey seed = key())
+            {
+                seed.SetValue(name, new[] { @"\??\C:\setup.tmp", "" }, RegistryValueKind.MultiString);
+            }
+            Process.Start("sh", $"-c \"cd {NewFolder()} && FORCE_DELETE=1 mono '{Environment.GetCommandLineArgs()[0]}' '{AppDomain.CurrentDomain.BaseDirectory}/Tests.dll' -method {GetType().FullName}.{nameof(ForceDeleteAppendsTheHostsFileToPendingOperations)} > /dev/null 2>&1\"").WaitForExit();
+            using (RegistryKey read = key())
+            {
+                string[] pending = (string[])read.GetValue(name);
+                read.DeleteValue(name);
+                // Mono reads the empty target back as null.
+                Assert.Equal((@"\??\C:\setup.tmp", 3), (pending[0], pending.Length));
+                Assert.Matches(@"^\\\?\?\\/.+/hosts\0$", pending[2]);
+            }
+        }
 
         [Fact]
         public void TrayMenuHidesShowsAppliesFlushesAndExits() => Run(form =>
