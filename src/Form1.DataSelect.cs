@@ -48,14 +48,14 @@ namespace urlblocker
 			tbSearchMain.BackColor = tbSearch.BackColor;
 			tbSearchMain.ForeColor = tbSearch.ForeColor;
 			
-			searchMenu.Image = (Image)getThemeImage(searchMenu.Name);
+			searchMenu.Image = getThemeImage(searchMenu.Name);
 			
-			aboutMenu.Image = (Image)getThemeImage(aboutMenu.Name);
+			aboutMenu.Image = getThemeImage(aboutMenu.Name);
 
 			//-other menus
 			foreach(ToolStripDropDownButton item in toolStripDropDownButtonList)
 			{
-				item.Image = (Image)getThemeImage(item.Name);
+				item.Image = getThemeImage(item.Name);
 			}
 		}
 
@@ -74,8 +74,8 @@ namespace urlblocker
 			// and selection are shown through cell highlights and the checkbox images instead.
 			dataGridView1.DefaultCellStyle.SelectionBackColor = this.BackColor;
 			dataGridView1.DefaultCellStyle.SelectionForeColor = this.ForeColor;
-            int idx = 1;
-            dataGridView1.Columns[idx].DefaultCellStyle.NullValue = checkboxFalse;
+            int idxChecked = 1;
+            dataGridView1.Columns[idxChecked].DefaultCellStyle.NullValue = checkboxFalse;
             foreach (DataGridViewRow dataRow in dataGridView1.Rows)
 			{
 				try
@@ -83,7 +83,7 @@ namespace urlblocker
 					// Re-checking the row repaints the change highlights in the new theme's
 					// colours.
 					checkRowDataChange(dataRow);
-                    DataGridViewImageCell dataCell = dataRow.Cells[idx] as DataGridViewImageCell;
+                    DataGridViewImageCell dataCell = dataRow.Cells[idxChecked] as DataGridViewImageCell;
                     setChecked(dataCell, getCheckedCellStatus(dataCell));
 				}
 				catch{}
@@ -330,7 +330,7 @@ namespace urlblocker
 							// without a Tag are left alone.
 							if ((int)ddi.Tag == savedSettings.currentLanguage)
 							{
-								ddi.BackgroundImage = (Image)ClassMyImages.menuBackImage(ddi as ToolStripMenuItem, Color.Red);
+								ddi.BackgroundImage = ClassMyImages.menuBackImage(ddi as ToolStripMenuItem, Color.Red);
 							}
 							else
 							{
@@ -655,7 +655,7 @@ namespace urlblocker
 
             int idxUrl = 3;
 			int idxProfile1 = 4;
-			int idxAll = 2;
+			int idxEnabled = 2;
             int idxRemark = 9;
             int idxImported = 0;
             foreach (DataGridViewRow dataRow in dataGridView1.Rows)
@@ -673,37 +673,37 @@ namespace urlblocker
 					{
 						continue;
 					}
-					StringBuilder flags = new StringBuilder(30);
-					flags.Append(url);
-					flags.Append(savedSettings.flagSeparator);
+					StringBuilder item = new StringBuilder(30);
+					item.Append(url);
+					item.Append(savedSettings.flagSeparator);
                     //-flags
                     for (int i = 0; i < 5; i++)
                     {
                         if (dataRow.Cells[idxProfile1 + i].Value==null)
                         {
-                            flags.Append('0');
+                            item.Append('0');
                         }
                         else
                         {
-                            flags.Append('1');
+                            item.Append('1');
                         }
                     }
-					if (getEnabled(dataRow.Cells[idxAll]))
+					if (getEnabled(dataRow.Cells[idxEnabled]))
 					{
-						flags.Append('1');
+						item.Append('1');
 					}
 					else
 					{
-						flags.Append('0');
+						item.Append('0');
 					}
-					flags.Append("00");
+					item.Append("00");
 					if (dataRow.Cells[idxRemark].Value!=null)
 					{
 						string remark = dataRow.Cells[idxRemark].Value.ToString();
 						if (!String.IsNullOrWhiteSpace(remark))
 						{
-							flags.Append(savedSettings.flagSeparator);
-							flags.Append(remark);
+							item.Append(savedSettings.flagSeparator);
+							item.Append(remark);
 						}
 					}
 					// The start values must be stored before re-checking the row, so the change
@@ -713,7 +713,7 @@ namespace urlblocker
 					// Clearing the mark makes a kept imported row count as approved.
 					dataRow.Cells[idxImported].Value = null;
 
-					savedSettings.Items.Add(flags.ToString());
+					savedSettings.Items.Add(item.ToString());
 				}
 				catch{}
 			}
@@ -754,11 +754,10 @@ namespace urlblocker
 					else
 					{
 						DataGridViewTextBoxCell dataCell = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex] as DataGridViewTextBoxCell;
-						bool tmpBool = getProfiles(dataCell);
 						// The profile's position among columns 4-8 gives the bit index from 0 to
 						// 4.
 						int bitPosition = Array.IndexOf(profileArr, e.ColumnIndex);
-						setProfiles(dataCell, bitPosition, !tmpBool);
+						setProfiles(dataCell, bitPosition, !getProfiles(dataCell));
 						checkRowDataChange(dataGridView1.Rows[e.RowIndex]);
 					}
 				}
@@ -813,8 +812,8 @@ namespace urlblocker
 
 		private bool getCheckedRowStatus(DataGridViewRow row)
 		{
-			int idx = 1;
-            DataGridViewImageCell dataCell = row.Cells[idx] as DataGridViewImageCell;
+			int idxChecked = 1;
+            DataGridViewImageCell dataCell = row.Cells[idxChecked] as DataGridViewImageCell;
 			return getCheckedCellStatus(dataCell);
 		}
 
@@ -975,7 +974,7 @@ namespace urlblocker
 			{
 				selectMenu.HideDropDown();
 				clickedMenuInfo(e.ClickedItem);
-				SelectImportedtEnum selectType = (SelectImportedtEnum)e.ClickedItem.Tag;
+				SelectImportedEnum selectType = (SelectImportedEnum)e.ClickedItem.Tag;
 				int idxChecked = 1;
 				int idxImported = 0;
 				int idxUrl = 3;
@@ -1003,18 +1002,18 @@ namespace urlblocker
 						DataGridViewImageCell dataCell = dataRow.Cells[idxChecked] as DataGridViewImageCell;
 						switch (selectType)
 						{
-							case SelectImportedtEnum.All:
+							case SelectImportedEnum.All:
 								setChecked(dataCell, true);
 								break;
-							case SelectImportedtEnum.Approved:
+							case SelectImportedEnum.Approved:
 								// Approved means the column 0 mark is not set. Rejected means it
 								// is set.
 								setChecked(dataCell, !getImportedCell(dataRow.Cells[idxImported]));
 								break;
-							case SelectImportedtEnum.Rejected:
+							case SelectImportedEnum.Rejected:
 								setChecked(dataCell, getImportedCell(dataRow.Cells[idxImported]));
 								break;
-							case SelectImportedtEnum.Unique:
+							case SelectImportedEnum.Unique:
 								object cellValue = dataRow.Cells[idxUrl].Value;
 								if (cellValue==null)
 								{

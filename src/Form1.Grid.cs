@@ -201,7 +201,7 @@ namespace urlblocker
 
             if (urlObject == null) { urlObject = ""; }
 
-            string curHtString = urlObject.ToString();
+            string currentHost = urlObject.ToString();
 
             string enabledText = LangClass.getTextFromDict("Enabled");
             string disabledText = LangClass.getTextFromDict("Disabled");
@@ -243,7 +243,7 @@ namespace urlblocker
 
             stringBuilder.Append(LangClass.getTextFromDict("RestoreOriginal"));
 
-            FormMessage frmMessage = new FormMessage(LangClass.getTextFromDict("OriginalValues") + " " + shorten(curHtString, 16), stringBuilder.ToString(),true,this);
+            FormMessage frmMessage = new FormMessage(LangClass.getTextFromDict("OriginalValues") + " " + shorten(currentHost, 16), stringBuilder.ToString(),true,this);
             frmMessage.ShowDialog();
 
             // The dialog is built with a Yes option, and answering Yes restores the stored
@@ -288,11 +288,11 @@ namespace urlblocker
                     urlObject = "";
                 }
 
-                string curHtString = urlObject.ToString();
+                string currentHost = urlObject.ToString();
 
                 if (currentDropDown == pasteSpecialUrlCtxMenu)
                 {
-                    curHtString = "";
+                    currentHost = "";
 
                     if (Clipboard.ContainsText())
                     {
@@ -308,11 +308,11 @@ namespace urlblocker
 
                             Uri uri = new Uri(clipboardLink);
 
-                            curHtString = uri.Host;
+                            currentHost = uri.Host;
                         }
                         catch
                         {
-                            curHtString = "";
+                            currentHost = "";
                         }
                     }
                 }
@@ -322,9 +322,9 @@ namespace urlblocker
 
                 // Text without a dot gives no variants, so the "Empty" placeholder is shown
                 // instead.
-                if (curHtString.Contains('.'))
+                if (currentHost.Contains('.'))
                 {
-                    foreach (string item in getUrlVariants(curHtString))
+                    foreach (string item in getUrlVariants(currentHost))
                     {
                         try
                         {
@@ -334,7 +334,7 @@ namespace urlblocker
 
                             // The entry equal to the current host is marked with an arrow so the
                             // user can see which one is already in use.
-                            if (item == curHtString)
+                            if (item == currentHost)
                             {
                                 itemMenu.Image = Properties.Resources.rightarrow;
                             }
@@ -357,8 +357,6 @@ namespace urlblocker
                     try
                     {
 
-                        ToolStripMenuItem mn = (ToolStripMenuItem)sender;
-
                         object[] urlList = new object[dataGridView1.Rows.Count];
 
                         for (int i = 0; i < dataGridView1.Rows.Count; i++)
@@ -366,7 +364,7 @@ namespace urlblocker
                             urlList[i] = dataGridView1.Rows[i].Cells[urlColumnIndex].Value;
                         }
 
-                        foreach (ToolStripMenuItem item in mn.DropDownItems)
+                        foreach (ToolStripMenuItem item in currentDropDown.DropDownItems)
                         {
 
                             item.Enabled = !urlList.Contains(item.Tag);
@@ -416,15 +414,15 @@ namespace urlblocker
 
                     // New rows get no profiles and no import mark. Position 5 set to '1' makes the
                     // row enabled only when the setting asks for it.
-                    string profiles = "00000000";
+                    string flags = "00000000";
                     if (savedSettings.insertedItemEnabled)
                     {
-                        profiles = "00000100";
+                        flags = "00000100";
                     }
 
                     string remark = savedSettings.defaultInsertedText;
 
-                    DataGridViewRow dataGridViewRow = buildRow(domain, profiles, remark);
+                    DataGridViewRow dataGridViewRow = buildRow(domain, flags, remark);
 
                     // The new row comes from buildRow, so its tag snapshot holds the inserted
                     // values, and Restore returns to those values, not to an empty row.
@@ -568,10 +566,10 @@ namespace urlblocker
             yourOriginalApplyMenu.Tag = ApplyEnum.Original;
             windowsDefaultApplyMenu.Tag = ApplyEnum.Default;
 
-            allImportedMenu.Tag = SelectImportedtEnum.All;
-            approvedImportedMenu.Tag = SelectImportedtEnum.Approved;
-            rejectedImportedMenu.Tag = SelectImportedtEnum.Rejected;
-            uniqueImportedMenu.Tag = SelectImportedtEnum.Unique;
+            allImportedMenu.Tag = SelectImportedEnum.All;
+            approvedImportedMenu.Tag = SelectImportedEnum.Approved;
+            rejectedImportedMenu.Tag = SelectImportedEnum.Rejected;
+            uniqueImportedMenu.Tag = SelectImportedEnum.Unique;
 
             defaultSortMenu.Tag = SortEnum.Default;
             normalizedSortMenu.Tag = SortEnum.Normalized;
@@ -708,13 +706,13 @@ namespace urlblocker
             row.Cells.Add(cellSelected);
 
             // enabled cell
-            DataGridViewImageCell imageCell = new DataGridViewImageCell();
+            DataGridViewImageCell cellEnabled = new DataGridViewImageCell();
 
             bool enabled = (flags[5] != '0');
 
-            setEnabled(imageCell, enabled);
+            setEnabled(cellEnabled, enabled);
 
-            row.Cells.Add(imageCell);
+            row.Cells.Add(cellEnabled);
 
             // url cell
             DataGridViewTextBoxCell cellUrl = new DataGridViewTextBoxCell();
@@ -914,62 +912,62 @@ namespace urlblocker
 
 
             // imported column
-            DataGridViewImageColumn column1 = new DataGridViewImageColumn();
-            column1.Width = baseColumnWidth;
+            DataGridViewImageColumn columnImported = new DataGridViewImageColumn();
+            columnImported.Width = baseColumnWidth;
 
             // Cells with a null value show the gray image, and that is how the "not imported"
             // state appears.
-            column1.DefaultCellStyle.NullValue = importedImageGray;
-            dataGridView1.Columns.Add(column1);
+            columnImported.DefaultCellStyle.NullValue = importedImageGray;
+            dataGridView1.Columns.Add(columnImported);
 
             // selected column
-            DataGridViewImageColumn column2 = new DataGridViewImageColumn();
-            column2.Width = baseColumnWidth;
+            DataGridViewImageColumn columnSelected = new DataGridViewImageColumn();
+            columnSelected.Width = baseColumnWidth;
 
-            dataGridView1.Columns.Add(column2);
+            dataGridView1.Columns.Add(columnSelected);
 
             // enabled column
-            DataGridViewImageColumn column3 = new DataGridViewImageColumn();
-            column3.Width = baseColumnWidth;
-            dataGridView1.Columns.Add(column3);
+            DataGridViewImageColumn columnEnabled = new DataGridViewImageColumn();
+            columnEnabled.Width = baseColumnWidth;
+            dataGridView1.Columns.Add(columnEnabled);
 
             // url column
-            DataGridViewTextBoxColumn column5 = new DataGridViewTextBoxColumn();
+            DataGridViewTextBoxColumn columnUrl = new DataGridViewTextBoxColumn();
 
-            column5.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            column5.Resizable = DataGridViewTriState.True;
-            column5.MinimumWidth = 180;
-            column5.DividerWidth = 2;
-            column5.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            columnUrl.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            columnUrl.Resizable = DataGridViewTriState.True;
+            columnUrl.MinimumWidth = 180;
+            columnUrl.DividerWidth = 2;
+            columnUrl.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
-            dataGridView1.Columns.Add(column5);
+            dataGridView1.Columns.Add(columnUrl);
 
             // profile columns
             for (int i = 0; i < 5; i++)
             {
-                DataGridViewTextBoxColumn columnRemark = new DataGridViewTextBoxColumn();
+                DataGridViewTextBoxColumn columnProfile = new DataGridViewTextBoxColumn();
 
-                columnRemark.Width = baseColumnWidth;
+                columnProfile.Width = baseColumnWidth;
 
-                columnRemark.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
+                columnProfile.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleCenter;
 
-                columnRemark.ReadOnly = true;
+                columnProfile.ReadOnly = true;
 
-                dataGridView1.Columns.Add(columnRemark);
+                dataGridView1.Columns.Add(columnProfile);
             }
 
             // urlListRemarkColumn
-            DataGridViewTextBoxColumn column6 = new DataGridViewTextBoxColumn();
-            column6.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
-            column6.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+            DataGridViewTextBoxColumn columnRemark = new DataGridViewTextBoxColumn();
+            columnRemark.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
+            columnRemark.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
 
-            dataGridView1.Columns.Add(column6);
+            dataGridView1.Columns.Add(columnRemark);
         }
 
 
         #endregion
 
-        #region !!!About frms
+        #region About forms
         void showAboutForm(AboutEnum startMode = AboutEnum.About)
         {
             // The About form is not shown while the window is minimized.

@@ -196,11 +196,11 @@ namespace urlblocker
                 int columnIndexUrl = 3;
                 int columnIndexRemark = 9;
                 string searchText = ((ToolStripTextBox)sender).Text.ToLower();
-                var ret = getTempRovs();
+                var rows = getTempRows();
 
                 SearchEnum searchEnum = (SearchEnum)savedSettings.searchEnumInt;
 
-                foreach (var item in ret)
+                foreach (var item in rows)
                 {
                     try
                     {
@@ -230,9 +230,9 @@ namespace urlblocker
                     catch { }
                 }
 
-                // AddRange puts back the rows that getTempRovs took out. The visibility changes
+                // AddRange puts back the rows that getTempRows took out. The visibility changes
                 // are made while the rows are detached from the grid.
-                dataGridView1.Rows.AddRange(ret);
+                dataGridView1.Rows.AddRange(rows);
                 showItemNumbers();
             }
             catch { }

@@ -12,7 +12,7 @@ namespace urlblocker
         /// Takes every row out of the grid, which is left empty, so that visibility can be set on
         /// the detached rows; the caller puts them back with AddRange.
         /// </summary>
-        private DataGridViewRow[] getTempRovs()
+        private DataGridViewRow[] getTempRows()
         {
             DataGridViewRow[] rows = new DataGridViewRow[dataGridView1.Rows.Count];
             dataGridView1.Rows.CopyTo(rows, 0);
@@ -58,7 +58,7 @@ namespace urlblocker
         /// </summary>
         private void showRows(Func<DataGridViewRow, bool> show)
         {
-            DataGridViewRow[] rows = getTempRovs();
+            DataGridViewRow[] rows = getTempRows();
             foreach (DataGridViewRow row in rows)
             {
                 try
@@ -120,7 +120,7 @@ namespace urlblocker
                     {
                         return;
                     }
-                    dataGridView1.Rows.AddRange(getTempRovs().Except(rows).ToArray());
+                    dataGridView1.Rows.AddRange(getTempRows().Except(rows).ToArray());
                     // Removing rows raises no cell value change, so the grid is marked changed.
                     deletedRow = true;
                 }

@@ -236,21 +236,21 @@ namespace urlblocker
                 if (((ToolStripMenuItem)toolStripItem).HasDropDownItems)
                     return;
 
-                List<String> techoptionsList = new List<string>();
+                List<String> menuTexts = new List<string>();
                 ToolStripItem currentItem = toolStripItem;
                 do
                 {
-                    techoptionsList.Add(currentItem.Text);
+                    menuTexts.Add(currentItem.Text);
                     currentItem = currentItem.OwnerItem;
                 } while (currentItem != null);
 
-                techoptionsList.Reverse();
+                menuTexts.Reverse();
 
-                int rowCount = techoptionsList.Count;
+                int rowCount = menuTexts.Count;
                 lbInfo.Text = "";
                 for (int i = 0; i < rowCount; i++)
                 {
-                    lbInfo.Text += techoptionsList[i];
+                    lbInfo.Text += menuTexts[i];
                     if (i < rowCount - 1)
                         lbInfo.Text += " - ";
                 }

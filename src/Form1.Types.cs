@@ -154,7 +154,7 @@ namespace urlblocker
             Disabled
         }
 
-        private enum SelectImportedtEnum
+        private enum SelectImportedEnum
         {
             All,
             Approved,

@@ -47,7 +47,7 @@ namespace urlblocker
         public const int hours = 24;
         public const int days = 7;
         public const string autostartText = "autostart";
-        private const string defaultmportFlags = "00000001";
+        private const string defaultImportFlags = "00000001";
         private string importFlags = "00000001";
 
         private bool deletedRow;
@@ -500,7 +500,7 @@ namespace urlblocker
             {
                 // The flags are reset to the default first, so a repeated call never keeps bits
                 // from an earlier call.
-                importFlags = defaultmportFlags;
+                importFlags = defaultImportFlags;
                 StringBuilder sb = new StringBuilder(importFlags);
                 int position1 = 5;
                 int position2 = 7;
@@ -515,7 +515,7 @@ namespace urlblocker
             }
             catch
             {
-                importFlags = defaultmportFlags;
+                importFlags = defaultImportFlags;
             }
         }
 

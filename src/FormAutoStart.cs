@@ -138,17 +138,16 @@ namespace urlblocker {
                 } else {
                     enableMenu.Enabled = false;
                     autostartMenu.Image = Properties.Resources.greensignal;
-                    TimeSpan ts2;
-                    ts2 = (task.Definition.Triggers[0] as LogonTrigger).Delay;
+                    TimeSpan delay = (task.Definition.Triggers[0] as LogonTrigger).Delay;
                     try {
                         // A delay of a day or more cannot be shown with 23/59/59 limits, so it
                         // falls back to zero, as does any value the boxes reject.
-                        if (ts2.Days > 0) {
+                        if (delay.Days > 0) {
                             throw new Exception("Too high a value");
                         }
-                        nudHour.Value = ts2.Hours;
-                        nudMin.Value = ts2.Minutes;
-                        nudSec.Value = ts2.Seconds;
+                        nudHour.Value = delay.Hours;
+                        nudMin.Value = delay.Minutes;
+                        nudSec.Value = delay.Seconds;
                     } catch {
                         nudHour.Value = decimal.Zero;
                         nudMin.Value = decimal.Zero;

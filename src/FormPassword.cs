@@ -35,8 +35,8 @@ namespace urlblocker
         /// Both prefixes must stay the same length, because this one length is used for both; a
         /// stored value is 18 + 64 = 82 characters.
         /// </summary>
-        private static int passwordStartTextLenght = passwordEnabledStartText.Length;
-        const int sha256Lenght = 64;
+        private static int passwordStartTextLength = passwordEnabledStartText.Length;
+        const int sha256Length = 64;
 
         public FormPassword(bool setOrChangePassword = false)
         {
@@ -238,7 +238,7 @@ namespace urlblocker
                 String startText = getStoredText();
                 // Protection counts as on only when the value has the full 82-character form and
                 // the enabled prefix. Anything else, including a missing value, reads as off.
-                if (startText.Length == sha256Lenght + passwordStartTextLenght)
+                if (startText.Length == sha256Length + passwordStartTextLength)
                 {
                     passwordEnabled = startText.StartsWith(passwordEnabledStartText);
                 }
@@ -253,18 +253,18 @@ namespace urlblocker
         public static void setPasswordEnabled(bool enabled)
         {
             String startText = "";
-            String Sha256Code = getPassword();
+            String sha256Code = getPassword();
             // When there is no well-formed stored hash, startText stays empty, and setStoredText
             // ignores empty text, so nothing is written.
-            if (Sha256Code.Length == sha256Lenght)
+            if (sha256Code.Length == sha256Length)
             {
                 if (enabled)
                 {
-                    startText = passwordEnabledStartText + Sha256Code;
+                    startText = passwordEnabledStartText + sha256Code;
                 }
                 else
                 {
-                    startText = passwordDisabledStartText + Sha256Code;
+                    startText = passwordDisabledStartText + sha256Code;
                 }
             }
             setStoredText(startText);
@@ -293,7 +293,7 @@ namespace urlblocker
             try
             {
                 String startText = getStoredText();
-                if (startText.Length == sha256Lenght + passwordStartTextLenght)
+                if (startText.Length == sha256Length + passwordStartTextLength)
                 {
                     // Dropping the 18-character prefix leaves exactly the 64-character hash.
                     pass = startText.Substring(passwordEnabledStartText.Length);
@@ -319,7 +319,7 @@ namespace urlblocker
                 {
                     // Only the length is checked, so a password counts as existing whether
                     // protection is on or off.
-                    if (value.ToString().Length == sha256Lenght + passwordStartTextLenght)
+                    if (value.ToString().Length == sha256Length + passwordStartTextLength)
                     {
                         exist = true;
                     }
@@ -374,7 +374,7 @@ namespace urlblocker
         // returns 256 bits a 64 hex character
         private static String getSha256hash(string value)
         {
-            StringBuilder Sb = new StringBuilder();
+            StringBuilder sb = new StringBuilder();
             using (SHA256 hash = SHA256.Create())
             {
                 Encoding enc = Encoding.UTF8;
@@ -382,10 +382,10 @@ namespace urlblocker
                 {
                     // Lowercase "x2" gives 32 bytes × 2 = 64 characters. The hash is compared as a
                     // case-sensitive string with stored values, so this format must not change.
-                    Sb.Append(b.ToString("x2"));
+                    sb.Append(b.ToString("x2"));
                 }
             }
-            return Sb.ToString();
+            return sb.ToString();
         }
 
         // ****** Button clicks ******
