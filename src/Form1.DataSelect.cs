@@ -452,10 +452,10 @@ namespace urlblocker
 		private void importData(ImportEnum importEnum)
 		{
             OpenFileDialog openFileDialog = new OpenFileDialog();
-            openFileDialog.Filter = "Hosts File|*.*";
+            openFileDialog.Filter = hostsFileDescription + "|" + hostsFileExtension;
             if (importEnum == ImportEnum.Wub)
             {
-                openFileDialog.Filter = "CalvoDex URL Blocker|*.wub";
+                openFileDialog.Filter = wubFileDescription + "|" + wubFileExtension;
             }
 			if (openFileDialog.ShowDialog() != DialogResult.OK)
 			{
@@ -634,7 +634,7 @@ namespace urlblocker
 			}
 
             SaveFileDialog saveFileDialog = new SaveFileDialog();
-            saveFileDialog.Filter = "CalvoDex URL Blocker|*.wub";
+            saveFileDialog.Filter = wubFileDescription + "|" + wubFileExtension;
             if (saveFileDialog.ShowDialog() == DialogResult.OK)
 			{
 				// Written as UTF-8 with a byte-order mark. The import reads it back as UTF-8.
@@ -677,7 +677,7 @@ namespace urlblocker
 					item.Append(url);
 					item.Append(savedSettings.flagSeparator);
                     //-flags
-                    for (int i = 0; i < 5; i++)
+                    for (int i = 0; i < profilesNumber; i++)
                     {
                         if (dataRow.Cells[idxProfile1 + i].Value==null)
                         {
@@ -878,7 +878,7 @@ namespace urlblocker
 				setCellBackColor(cell, false);
 			}
 			
-			for (int i = 0; i < 5; i++)
+			for (int i = 0; i < profilesNumber; i++)
 			{
 				cell = row.Cells[4 + i];
 				if (itemStruct.Profiles[i] != getProfiles(cell))

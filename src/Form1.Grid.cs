@@ -636,7 +636,7 @@ namespace urlblocker
 
                     // Entries are stored as "host%flags%remark". The remark part is optional, and
                     // an empty remark becomes null so it matches an empty remark cell.
-                    string[] itemSplit = item.Split("%"[0]);
+                    string[] itemSplit = item.Split(separator[0]);
 
                     // An entry without a flags part cannot build a row, so it is skipped rather
                     // than filled with guessed flags.
@@ -720,7 +720,7 @@ namespace urlblocker
             row.Cells.Add(cellUrl);
 
             // profile cells
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < profilesNumber; i++)
             {
                 DataGridViewTextBoxCell cellProfile = new DataGridViewTextBoxCell();
 
@@ -943,7 +943,7 @@ namespace urlblocker
             dataGridView1.Columns.Add(columnUrl);
 
             // profile columns
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < profilesNumber; i++)
             {
                 DataGridViewTextBoxColumn columnProfile = new DataGridViewTextBoxColumn();
 

@@ -34,8 +34,7 @@ namespace urlblocker
                         {
                             try
                             {
-                                string[] hostData = null;
-                                hostData = getDataFromHostsLine(line);
+                                string[] hostData = getDataFromHostsLine(line);
                                 if (hostData != null)
                                     ignoredList.Add(hostData[0]);
                             }
@@ -55,7 +54,7 @@ namespace urlblocker
                         {
                             // Saved items are '%'-separated with the URL first. Entries with no
                             // flag field are not counted.
-                            string[] itemData = item.Split("%"[0]);
+                            string[] itemData = item.Split(separator[0]);
                             if (itemData.Count() < 2)
                                 continue;
                             string url = itemData[0];
@@ -479,7 +478,7 @@ namespace urlblocker
             ToolStripMenuItem menu = (ToolStripMenuItem)sender;
 
             // Profile menu items carry integer tags 1 to 5 that line up with profileNames[0..4].
-            for (int i = 0; i < 5; i++)
+            for (int i = 0; i < profilesNumber; i++)
             {
                 foreach (ToolStripItem item in menu.DropDownItems)
                 {
@@ -500,11 +499,11 @@ namespace urlblocker
                 }
             }
 
-            foreach (var item in menu.DropDownItems)
+            foreach (ToolStripItem item in menu.DropDownItems)
             {
                 try
                 {
-                    if (((ToolStripItem)item).Tag == null)
+                    if (item.Tag == null)
                         continue;
                     if (!(item is ToolStripMenuItem))
                         continue;
@@ -519,11 +518,11 @@ namespace urlblocker
 
             if (menu == applyCtxMenu)
             {
-                foreach (var item in menu.DropDownItems)
+                foreach (ToolStripItem item in menu.DropDownItems)
                 {
                     try
                     {
-                        if (((ToolStripItem)item).Tag == null)
+                        if (item.Tag == null)
                             continue;
                         if (!(item is ToolStripMenuItem))
                             continue;
@@ -551,8 +550,8 @@ namespace urlblocker
 
         public static string[] getProfileNames()
         {
-            string[] profileNames = new string[5];
-            for (int i = 0; i < 5; i++)
+            string[] profileNames = new string[profilesNumber];
+            for (int i = 0; i < profilesNumber; i++)
             {
                 profileNames[i] = LangClass.getTextFromDict("Profile") + " " + (i + 1);
                 if (!string.IsNullOrWhiteSpace(savedSettings.profileNames[i]))
@@ -658,7 +657,7 @@ namespace urlblocker
         {
             // Any value outside 1 to 5 means "all profiles", which is also what the header prints
             // as "-".
-            if (profile < 1 || profile > 5)
+            if (profile < 1 || profile > profilesNumber)
                 profile = 0;
 
             StringBuilder stringBuilder = new StringBuilder(1000000);
@@ -681,7 +680,7 @@ namespace urlblocker
             {
                 try
                 {
-                    string[] itemData = item.Split("%"[0]);
+                    string[] itemData = item.Split(separator[0]);
                     // Stored items have the form "url%flags" or "url%flags%remark". Anything else
                     // is ignored. A short flag string throws inside the try and is skipped the
                     // same way.
@@ -1063,7 +1062,7 @@ namespace urlblocker
             if (checkSchedulerData(clone))
             {
                 SaveFileDialog sfd = new SaveFileDialog();
-                sfd.Filter = "URL Blocker Scheduler|*.ubs";
+                sfd.Filter = ubsFileDescription + "|" + ubsFileExtension;
                 if (sfd.ShowDialog() == DialogResult.OK)
                 {
                     // The UTF-8 writer emits a BOM, and the import reads with Encoding.UTF8, which
@@ -1084,7 +1083,7 @@ namespace urlblocker
         private void loadScheduler()
         {
             OpenFileDialog ofd = new OpenFileDialog();
-            ofd.Filter = "URL Blocker Scheduler|*.ubs";
+            ofd.Filter = ubsFileDescription + "|" + ubsFileExtension;
             if (ofd.ShowDialog() == DialogResult.OK)
             {
                 string[] readAllLines = File.ReadAllLines(ofd.FileName, Encoding.UTF8);
@@ -1116,9 +1115,9 @@ namespace urlblocker
         {
             // Exactly seven lines, one per weekday. A trailing blank line in an imported file
             // makes the count eight and rejects the file.
-            if (schedulerData.Count() != 7)
+            if (schedulerData.Count() != days)
                 return false;
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < days; i++)
             {
                 if (schedulerData[i].Length != hours)
                     return false;
@@ -1127,7 +1126,7 @@ namespace urlblocker
             // Every cell must be a digit from '0' up to '7' inclusive, since the bound is
             // exclusive. With hours = 24, a valid file is seven lines of 24 such digits.
             char lastChar = '8';
-            for (int i = 0; i < 7; i++)
+            for (int i = 0; i < days; i++)
             {
                 for (int j = 0; j < hours; j++)
                 {

@@ -502,15 +502,14 @@ namespace urlblocker
                 // from an earlier call.
                 importFlags = defaultImportFlags;
                 StringBuilder sb = new StringBuilder(importFlags);
-                int position1 = 5;
-                int position2 = 7;
 
-                // Only positions 5 and 7 of the eight-character flag string are rewritten. With
-                // both settings at their defaults, "00000001" stays unchanged.
-                sb[position1] = savedSettings.importedItemEnabled ? '1' : '0';
+                // Only the Enabled and Imported positions (5 and 7) of the eight-character flag
+                // string are rewritten. With both settings at their defaults, "00000001" stays
+                // unchanged.
+                sb[(int)FlagEnum.Enabled] = savedSettings.importedItemEnabled ? '1' : '0';
                 // This flag is inverted compared with the setting: an approved import stores '0'
                 // and a rejected one stores '1'.
-                sb[position2] = savedSettings.importedItemApproved ? '0' : '1';
+                sb[(int)FlagEnum.Imported] = savedSettings.importedItemApproved ? '0' : '1';
                 importFlags = sb.ToString();
             }
             catch
@@ -527,20 +526,20 @@ namespace urlblocker
 
             lbInfo.Text = "";
 
-            foreach (var x in menuStrip1.Items)
+            foreach (ToolStripItem x in menuStrip1.Items)
             {
-                (x as ToolStripItem).Enabled = enable;
+                x.Enabled = enable;
             }
 
-            foreach (var x in statusStrip1.Items)
+            foreach (ToolStripItem x in statusStrip1.Items)
             {
-                (x as ToolStripItem).Enabled = enable;
+                x.Enabled = enable;
             }
 
             // contextMenuStripIcon
-            foreach (var x in contextMenuStripIcon.Items)
+            foreach (ToolStripItem x in contextMenuStripIcon.Items)
             {
-                (x as ToolStripItem).Enabled = enable;
+                x.Enabled = enable;
             }
 
             // Disabling everything first and then re-enabling a few items keeps activation
@@ -569,9 +568,9 @@ namespace urlblocker
 
         private void enableAllMenus(object sender, bool enable)
         {
-            foreach (var x in (sender as ToolStripMenuItem).DropDownItems)
+            foreach (ToolStripItem x in (sender as ToolStripMenuItem).DropDownItems)
             {
-                (x as ToolStripItem).Enabled = enable;
+                x.Enabled = enable;
             }
         }
         #endregion init/close functions
@@ -694,12 +693,9 @@ namespace urlblocker
                 return;
             }
             savedSettings.schedulerData.Clear();
-            // The default hour digit is taken from the first character of 6.ToString(), so each
-            // default row is 24 copies of '6'.
-            var numberString = 6.ToString();
-            // One string of 24 identical digits, one per hour from 0 to 23, is shared by all seven
-            // days.
-            string twentyfour = new string(numberString[0], hours);
+            // One string of 24 copies of the None digit '6', one per hour from 0 to 23, is shared
+            // by all seven days.
+            string twentyfour = new string((char)('0' + (int)ApplyEnum.None), hours);
             for (int i = 0; i < days; i++)
             {
                 savedSettings.schedulerData.Add(twentyfour);

@@ -113,7 +113,7 @@ namespace urlblocker {
                 // The box maxima keep this under one day. For example, 1, 30 and 5 give 01:30:05.
                 lt.Delay = new TimeSpan((int)nudHour.Value, (int)nudMin.Value, (int)nudSec.Value);
                 td.Triggers.Add(lt);
-                td.Actions.Add(new ExecAction(Application.ExecutablePath, "autostart", Path.GetDirectoryName(Application.ExecutablePath)));
+                td.Actions.Add(new ExecAction(Application.ExecutablePath, Form1.autostartText, Path.GetDirectoryName(Application.ExecutablePath)));
                 ts.RootFolder.RegisterTaskDefinition(Application.ProductName, td);
             }
         }

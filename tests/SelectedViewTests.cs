@@ -58,7 +58,7 @@ namespace urlblocker.Tests
             Assert.True(TestUtil.Get<bool>(form, "deletedRow"));
         });
 
-        // Needs setAllProfiles and setRemarkPasteMenu (issue 5).
+        // Needs setAllProfiles and setRemarkPasteMenu.
         [Fact]
         public void SelectedProfilesAndRemarkChangeTheSelectedRows() => Run(form =>
         {
@@ -104,7 +104,7 @@ namespace urlblocker.Tests
             Assert.Equal("d.com", Shown(form));
         });
 
-        // Changed needs getAllProfiles (issue 5): the start values of a row hold its profiles.
+        // Changed needs getAllProfiles: the start values of a row hold its profiles.
         [Fact]
         public void ViewEntriesShowTheRowsTheyName() => Run(form =>
         {
@@ -139,7 +139,7 @@ namespace urlblocker.Tests
             Assert.Equal("a.com,b.com", Shown(form));
         });
 
-        // The combinations need getAllProfiles (issue 5).
+        // The combinations need getAllProfiles.
         [Fact]
         public void ProfilesShowOneProfileOrExactlyTheChosenCombination() => Run(form =>
         {
